@@ -30,7 +30,6 @@ namespace CandyWar
 			containerObject.SendMessage("Start");
 
 			var hitVFXPrefab = new GameObject();
-			hitVFXPrefab.SetActive(false);
 			hitVFXPrefab.AddComponent<HitEnemyVFX>();
 			HitEnemyVFX.Reset(hitVFXPrefab);
 		}

@@ -1,4 +1,4 @@
-// A plain stand-in for the Unity engine: only what CandyWar's scripts, the pool and the example use.
+// A plain stand-in for the Unity engine: only what CandyWar's code uses.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -49,8 +49,6 @@ namespace UnityEngine
 			return component;
 		}
 
-		public T GetComponent<T>() where T : Component => _components.OfType<T>().FirstOrDefault();
-
 		public void SetActive(bool value)
 		{
 			if (activeSelf != value)
@@ -68,7 +66,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 		public Transform transform => gameObject.transform;
 
-		public T GetComponentInParent<T>() where T : Component => gameObject.GetComponent<T>() ?? transform.parent?.GetComponentInParent<T>();
+		public T GetComponentInParent<T>() where T : Component => gameObject._components.OfType<T>().FirstOrDefault() ?? transform.parent?.GetComponentInParent<T>();
 
 		internal void Call(string methodName) => GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(this, null);
 	}
@@ -93,7 +91,7 @@ namespace UnityEngine
 
 		public static float time { get; private set; }
 
-		// The stand-in's frame loop, not Unity's: moves the clock on, running each Invoke that falls due.
+		// The stand-in's frame loop: moves the clock on, running each Invoke that falls due.
 		public static void Advance(float seconds)
 		{
 			time += seconds;

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace CandyWar.Tests
 {
-	// One class: the tests share the clock and the effect pool.
+	// One class: the tests share static state.
 	public class CandyWarTests
 	{
 		[Fact]
