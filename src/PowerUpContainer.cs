@@ -20,6 +20,7 @@ namespace CandyWar
 		private Vector3[] originalEulerAngles = new[] { new Vector3(0f, 0f, 0f), new Vector3(0f, 180f, 0f) };
 		
 		private Material _backgroundMaterial;
+		private Material[] _materials;
 		private int _backgroundIndex;
 		private const float kMaxScale = 3f;
 
@@ -31,7 +32,8 @@ namespace CandyWar
 		
 		private void Start()
 		{
-			_backgroundMaterial = backgroundRenderer.materials[backgroundMaterialIndex];
+			_materials = backgroundRenderer.materials;
+			_backgroundMaterial = _materials[backgroundMaterialIndex];
 			_backgroundIndex = 0;
 			_backgroundMaterial.mainTexture = backgroundTextures[_backgroundIndex];
 
@@ -53,6 +55,10 @@ namespace CandyWar
 		private void OnDestroy()
 		{
 			_enemyValue.onValueChanged -= OnValueChanged;
+			foreach (var material in _materials)
+			{
+				Destroy(material);
+			}
 		}
 
 		/// <summary>

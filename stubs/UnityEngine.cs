@@ -29,6 +29,10 @@ namespace UnityEngine
 			obj.SetActive(false);
 			obj.SendMessage("OnDestroy");
 		}
+
+		public static void Destroy(Material material)
+		{
+		}
 	}
 
 	public class GameObject : Object
