@@ -45,8 +45,7 @@ namespace CandyWar
 			PrepareNextChange();
 
             // Picks one of the configured orientations at random for the parent.
-            var orgEulerAngles = originalEulerAngles[UnityEngine.Random.Range(0, originalEulerAngles.Length)];
-			transform.parent.localEulerAngles = orgEulerAngles;
+			transform.parent.localEulerAngles = originalEulerAngles[UnityEngine.Random.Range(0, originalEulerAngles.Length)];
 			
 			_bumpScale = new Vector3(initScale,initScale,initScale);
 			transform.parent.localScale = _bumpScale;
