@@ -17,7 +17,7 @@ namespace CandyWar
                 return;
             }
 
-            enemy.localScale = Vector3.one * (float)size * 0.75f;
+            enemy.localScale = Vector3.one * size * 0.75f;
         }
 
         /// <summary>
