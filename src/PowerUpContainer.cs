@@ -91,7 +91,7 @@ namespace CandyWar
 			
 			// Value equal to the original gives initScale; Lerp clamps the rate, so 0 or below
 			// gives kMaxScale.
-			float valueRate = (float)value / (float)_originalValue;
+			float valueRate = (float)value / _originalValue;
 			float scale = Mathf.Lerp(kMaxScale, initScale, valueRate);
 			
 			_bumpScale.x = scale;
